@@ -131,7 +131,7 @@ namespace ExpressionsParser
             // once for each parser instance.
             AddCombinations(Combinations);
 
-            SetState(ESTATE.AllLowerSimple, true);
+            SetState(ESTATE.ReturnEolToken, true);
         }
 
         /// <summary>
@@ -225,14 +225,14 @@ namespace ExpressionsParser
 
             bResult = base.GetNextToken(ref Token);
 
-            // End-of-line tokens are dropped only when they follow whitespace. An end of line
+            // End-of-line tokens are dropped only when they follow a comment. An end of line
             // straight after a token still reaches the grammar, which is why the expression switch
             // accepts EndOfLine.
-            while (bResult == true && Token.TokenClass == CToken.ETokenClass.WhiteSpace)
+            while (bResult == true && Token.TokenClass == CToken.ETokenClass.Comment)
             {
-                bResult = base.GetNextToken(ref Token); // skip white space token
+                bResult = base.GetNextToken(ref Token); // skip comment token
 
-                while (bResult == true && Token.TokenClass == CToken.ETokenClass.EndOfLine)
+                while (bResult == true && Token.TokenClass == CToken.ETokenClass.EOL)
                 {
                     bResult = base.GetNextToken(ref Token); // skip end of line character
                 }

@@ -46,7 +46,7 @@ namespace ExpressionsParser
             CExpressionContainer Expression;
             COperationNode Operation;
 
-            if (Token.TokenClass == SimpleParser.CToken.ETokenClass.Float)
+            if (Token.TokenClass == SimpleParser.CToken.ETokenClass.Number)
             {
                 m_enType = EFACTOR_TYPE.Number;
                 m_fValue = Token.GetDouble();
@@ -76,7 +76,7 @@ namespace ExpressionsParser
                 }
                 Parser.GetNextToken(ref Token);
             }
-            else if (Token.TokenClass == SimpleParser.CToken.ETokenClass.Operator)
+            else if (Token.TokenClass == SimpleParser.CToken.ETokenClass.Combination)
             {
                 if (Token.TokenType == ((int)CSimpexToken.ETokenType.OpenBracket))
                 {

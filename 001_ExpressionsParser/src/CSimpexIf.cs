@@ -17,7 +17,7 @@ namespace ExpressionsParser
 
         public override void Parse(CExecutor Executor, CExpressionParser Parser, ref SimpleParser.CToken Token)
         {
-            if (Token.TokenType == CSimpexToken.ETokenType.IfDecision)
+            if (Token.TokenType == (int)CSimpexToken.ETokenType.QuestionMark)
             {
                 Parser.GetNextToken(ref Token);
                 // Each branch gets its own temporary container, and the if node refers to both by
@@ -27,7 +27,7 @@ namespace ExpressionsParser
                 m_ExpressionForTrue = new CSimpexExpression();
                 m_ExpressionForTrue.Parse(Executor, Parser, ref Token);
                 ExpTrue.SetRoot(m_ExpressionForTrue.Node);
-                if (Token.TokenType == CSimpexToken.ETokenType.Else)
+                if (Token.TokenType == (int)CSimpexToken.ETokenType.Colon)
                 {
                     Parser.GetNextToken(ref Token);
                     CExpressionContainer ExpFalse = new CExpressionContainer(Executor.GetTempExpressionName());

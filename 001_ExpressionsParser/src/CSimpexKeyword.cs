@@ -26,7 +26,7 @@ namespace ExpressionsParser
                 // With zero parameters, no brackets are expected and nothing more is consumed.
                 if (nParamsCount > 0)
                 {
-                    if (Token.TokenType == CSimpexToken.ETokenType.BracketOpen)
+                    if (Token.TokenType == (int)CSimpexToken.ETokenType.OpenBracket)
                     {
                         Parser.GetNextToken(ref Token);
                         for (int i = 0; i < nParamsCount; i++)
@@ -42,12 +42,12 @@ namespace ExpressionsParser
                             m_FunctionNode.AddParameter(ExpressionNode);
                             // A comma after an argument is consumed if present; its absence is not
                             // reported.
-                            if (Token.TokenType == CSimpexToken.ETokenType.Comma)
+                            if (Token.TokenType == (int)CSimpexToken.ETokenType.Comma)
                             {
                                 Parser.GetNextToken(ref Token);
                             }
                         }
-                        if (Token.TokenType == CSimpexToken.ETokenType.BracketClose)
+                        if (Token.TokenType == (int)CSimpexToken.ETokenType.CloseBracket)
                         {
                             Parser.GetNextToken(ref Token);
                         }

@@ -30,7 +30,7 @@ namespace ExpressionsParser
                     // still defines the name.
                     Executor.AddVariable(m_Variable);
                     Parser.GetNextToken(ref Token);
-                    if (Token.TokenType == CSimpexToken.ETokenType.Assign)
+                    if (Token.TokenType == (int)CSimpexToken.ETokenType.Equals)
                     {
                         Parser.GetNextToken(ref Token);
                         Expression = new CExpressionContainer(m_Variable.Name);
@@ -71,7 +71,7 @@ namespace ExpressionsParser
                 Parser.GetNextToken(ref Token);
             }
             // The separator is optional; without it, the next line starts at the current token.
-            if (Token.TokenClass == SimpleParser.CToken.ETokenClass.Separate)
+            if (Token.TokenClass == SimpleParser.CToken.ETokenClass.EOL)
             {
                 Parser.GetNextToken(ref Token);
             }

@@ -19,15 +19,15 @@ namespace ExpressionsParser
             m_ValueNode = m_Factor.Node;
             // For example, "a / b * c" yields Multiply(Divide(a, b), c), so a is divided by b
             // first.
-            while (Token.TokenType == CSimpexToken.ETokenType.Multiplicative || Token.TokenType == CSimpexToken.ETokenType.Devides)
+            while (Token.TokenType == (int)CSimpexToken.ETokenType.Multiplay || Token.TokenType == (int)CSimpexToken.ETokenType.Divide)
             {
                 CExpressionNode Node = null;
-                if (Token.TokenType == CSimpexToken.ETokenType.Multiplicative)
+                if (Token.TokenType == (int)CSimpexToken.ETokenType.Multiplay)
                 {
                     Node = new COperationNode(COperationNode.EOPERATION.Multiplay);
                     Parser.GetNextToken(ref Token);
                 }
-                else if (Token.TokenType == CSimpexToken.ETokenType.Devides)
+                else if (Token.TokenType == (int)CSimpexToken.ETokenType.Divide)
                 {
                     Node = new COperationNode(COperationNode.EOPERATION.Divide);
                     Parser.GetNextToken(ref Token);

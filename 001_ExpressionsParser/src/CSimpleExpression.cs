@@ -19,12 +19,12 @@ namespace ExpressionsParser
             CExpressionNode AdditiveNode = null;
             // A leading sign becomes a unary node whose left child is the whole first term. For
             // example, "-a*b" yields SignMinus(Multiply(a, b)).
-            if (Token.TokenType == CSimpexToken.ETokenType.Plus)
+            if (Token.TokenType == (int)CSimpexToken.ETokenType.Plus)
             {
                 AdditiveNode = new COperationNode(COperationNode.EOPERATION.SignPlus);
                 Parser.GetNextToken(ref Token);
             }
-            else if (Token.TokenType == CSimpexToken.ETokenType.Minus)
+            else if (Token.TokenType == (int)CSimpexToken.ETokenType.Minus)
             {
                 AdditiveNode = new COperationNode(COperationNode.EOPERATION.SignMinus);
                 Parser.GetNextToken(ref Token);
@@ -46,15 +46,15 @@ namespace ExpressionsParser
             }
             // Each new operator takes the tree so far as its left operand. For example, "a - b +
             // c" yields Plus(Minus(a, b), c).
-            while (Token.TokenType == CSimpexToken.ETokenType.Plus || Token.TokenType == CSimpexToken.ETokenType.Minus)
+            while (Token.TokenType == (int)CSimpexToken.ETokenType.Plus || Token.TokenType == (int)CSimpexToken.ETokenType.Minus)
             {
                 CExpressionNode ValueNode = null;
-                if (Token.TokenType == CSimpexToken.ETokenType.Plus)
+                if (Token.TokenType == (int)CSimpexToken.ETokenType.Plus)
                 {
                     ValueNode = new COperationNode(COperationNode.EOPERATION.Plus);
                     Parser.GetNextToken(ref Token);
                 }
-                else if (Token.TokenType == CSimpexToken.ETokenType.Minus)
+                else if (Token.TokenType == (int)CSimpexToken.ETokenType.Minus)
                 {
                     ValueNode = new COperationNode(COperationNode.EOPERATION.Minus);
                     Parser.GetNextToken(ref Token);
