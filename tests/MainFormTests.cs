@@ -68,6 +68,23 @@ namespace Tests
         }
 
         [Fact]
+        public void FunctionCallOnItsOwnLineIsCalculated()
+        {
+            string sOutput = Run("sqrt(16)", "pi");
+            Assert.StartsWith("//Internal expresion 1 = sqrt(16)\r\nInternal expresion 1 = 4\r\n", sOutput);
+            Assert.Contains("//Internal expresion 2 = pi\r\nInternal expresion 2 = 3.14159265358979\r\n", sOutput);
+            Assert.DoesNotContain("Wrong expression", sOutput);
+        }
+
+        [Fact]
+        public void UnknownSymbolIsReportedAndNextLineRuns()
+        {
+            string sOutput = Run("d = 1 # 2", "e = 3");
+            Assert.Contains("error was found: Unknown symbol found # - 0x23\r\n", sOutput);
+            Assert.Contains("//e = 3\r\ne = 3\r\n", sOutput);
+        }
+
+        [Fact]
         public void ClearEmptiesOutputAndExitClosesWindow()
         {
             MainForm Form = Open("a = 1");

@@ -84,10 +84,10 @@ namespace ExpressionsParser
                     // Do Nothing just exit
                     break;
                 default:
-                    // An unrecognised character comes back as a Comment-class token with type
-                    // Empty. Its first character is shown in hex, for example 'ä' is shown as
-                    // 0xE4.
-                    if ((Token.TokenClass == CToken.ETokenClass.Comment) && (Token.TokenType == (int)CSimpexToken.ETokenType.Empty))
+                    // An unrecognised character comes back as a Symbol-class token with type
+                    // Empty. Its first character is shown in hex, for example '#' is shown as
+                    // 0x23.
+                    if ((Token.TokenClass == CToken.ETokenClass.Symbol) && (Token.TokenType == (int)CSimpexToken.ETokenType.Empty))
                     {
                         char c = Token.Value[0];
                         int i = c;

@@ -64,6 +64,7 @@ namespace ExpressionsParser
                 Executor.AddExpresion(Expression);
                 m_Keyword = new CSimpexKeyword();
                 m_Keyword.Parse(Executor, Parser, ref Token);
+                Expression.SetRoot(m_Keyword.Node);
             }
             else
             {
