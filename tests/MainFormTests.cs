@@ -1,3 +1,5 @@
+using System.Collections;
+using System.IO;
 using System.Windows.Forms;
 using ExpressionsParser;
 using Xunit;
@@ -22,6 +24,34 @@ namespace Tests
             return ((ToolStripMenuItem)Form.MainMenuStrip.Items[sMenu]).DropDownItems[sItem];
         }
 
+        /// <summary>
+        /// Answers the next file dialog, which Mono shows as a form of its own, with a path.
+        /// </summary>
+        private static void AnswerFileDialog(string sPath)
+        {
+            Timer Timer = new Timer();
+            Timer.Interval = 100;
+            Timer.Tick += delegate
+            {
+                foreach (Form Dialog in new ArrayList(Application.OpenForms))
+                {
+                    if (!(Dialog is MainForm))
+                    {
+                        Timer.Stop();
+                        foreach (Control Box in Dialog.Controls)
+                        {
+                            if (Box is ComboBox && ((ComboBox)Box).DropDownStyle == ComboBoxStyle.DropDown)
+                            {
+                                Box.Text = sPath;
+                            }
+                        }
+                        ((Button)Dialog.AcceptButton).PerformClick();
+                    }
+                }
+            };
+            Timer.Start();
+        }
+
         private static MainForm Open(params string[] Lines)
         {
             MainForm Form = new MainForm();
@@ -42,25 +72,27 @@ namespace Tests
         [Fact]
         public void ScriptPrintsEachStepAndItsValue()
         {
-            string sOutput = Run("a = 1 + 2 * 3", "b = (a - 1) / 2", "c = b > a ? b : a", "d = pow(2, 3) + sqrt(16) + pi");
+            string sOutput = Run("a = 1 + 2 * 3", "b = (a - 1) / 2", "c = b > a ? b : a", "d = pow(2, 3) + sqrt(16) + pi", "e = a ? 7 : 8");
             Assert.StartsWith("//a = 1+2*3\r\na = 7\r\n//b = (a-1)/2\r\nb = 3\r\n", sOutput);
             Assert.Contains("//c = b>a?b:a\r\nc = 7\r\n", sOutput);
             Assert.Contains("//d = pow(2,3)+sqrt(16)+pi\r\nd = 15.1415926535898\r\n", sOutput);
+            Assert.Contains("//e = a?7:8\r\ne = 7\r\n", sOutput);
         }
 
         [Fact]
         public void ParseErrorsAreReportedAndLaterLinesStillRun()
         {
-            string sOutput = Run("a = 1", "b = x + 1", "a = 2", "c = a + 1");
+            string sOutput = Run("a = 1", "b = x + 1", "a = 2", "c = a + 1", "d = sqrt 16");
             Assert.Contains("At line 2 before position 5\r\n'b = x + 1'\r\nerror was found: Variable x is not defined before\r\n", sOutput);
             Assert.Contains("At line 3 before position 1\r\n'a = 2'\r\nerror was found: Variable a already defined\r\n", sOutput);
             Assert.Contains("\r\nc = 2\r\n", sOutput);
+            Assert.Contains("'d = sqrt 16'\r\nerror was found: Expected - '('\r\n", sOutput);
         }
 
         [Fact]
         public void CommentLinesAreSkippedByCalculateExpressions()
         {
-            using (MainForm Form = Open("' first", "a = 1", "// second", "b = a + 1"))
+            using (MainForm Form = Open("", "' first", "a = 1", "", "// second", "//", "b = a + 1"))
             {
                 MenuItem(Form, "runToolStripMenuItem", "calculateExpressionsToolStripMenuItem").PerformClick();
                 Assert.Equal("//a = 1\r\na = 1\r\n//b = a+1\r\nb = 2\r\n", Find(Form, "m_Output").Text);
@@ -82,6 +114,27 @@ namespace Tests
             string sOutput = Run("d = 1 # 2", "e = 3");
             Assert.Contains("error was found: Unknown symbol found # - 0x23\r\n", sOutput);
             Assert.Contains("//e = 3\r\ne = 3\r\n", sOutput);
+        }
+
+        [Fact]
+        public void SaveAfterSaveAsWritesTheSavedFile()
+        {
+            string sOpened = Path.GetTempFileName();
+            string sSaved = sOpened + ".exp";
+            File.WriteAllText(sOpened, "a = 1\n");
+            using (MainForm Form = Open())
+            {
+                AnswerFileDialog(sOpened);
+                MenuItem(Form, "fileToolStripMenuItem", "openToolStripMenuItem").PerformClick();
+                AnswerFileDialog(sSaved);
+                MenuItem(Form, "fileToolStripMenuItem", "saveasToolStripMenuItem").PerformClick();
+                Find(Form, "m_Expressions").Text = "b = 2";
+                MenuItem(Form, "fileToolStripMenuItem", "saveToolStripMenuItem").PerformClick();
+            }
+            Assert.Equal("a = 1\n", File.ReadAllText(sOpened));
+            Assert.Equal("b = 2", File.ReadAllText(sSaved));
+            File.Delete(sOpened);
+            File.Delete(sSaved);
         }
 
         [Fact]
@@ -109,7 +162,7 @@ namespace Tests
         [Fact]
         public void ComparisonsAndNotGiveOneOrZero()
         {
-            string sOutput = Run("a = 2 < 3", "b = 3 <= 2", "c = 3 >= 3", "d = 2 == 2", "e = 2 != 2", "f = 5 > 6", "g = !0", "h = !5");
+            string sOutput = Run("a = 2 < 3", "b = 3 <= 2", "c = 3 >= 3", "d = 2 == 2", "e = 2 != 2", "f = 5 > 6", "g = !0", "h = !5", "i = sqrt(2) * sqrt(2) != 2");
             Assert.Contains("//b = 3<=2\r\nb = 0\r\n", sOutput);
             Assert.Contains("\r\na = 1\r\n", sOutput);
             Assert.Contains("\r\nc = 1\r\n", sOutput);
@@ -118,6 +171,7 @@ namespace Tests
             Assert.Contains("\r\nf = 0\r\n", sOutput);
             Assert.Contains("\r\ng = 1\r\n", sOutput);
             Assert.Contains("\r\nh = 0\r\n", sOutput);
+            Assert.Contains("\r\ni = 0\r\n", sOutput);
         }
 
         [Fact]

@@ -12,10 +12,11 @@ namespace Tests
         public void FileParserTokenizesFileAndRaisesEvents()
         {
             string sFile = Path.GetTempFileName();
-            File.WriteAllText(sFile, "if a1 <= 42\n  b < 7 $\nelse\n");
+            File.WriteAllText(sFile, "\nif a1 <= 42\n\n  b < 7 $\nelse\n");
             CFileParser Parser = new CFileParser(sFile);
-            Parser.AddKeywords(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("if", 100), new KeyValuePair<string, int>("else", 101) }));
-            Parser.AddCombinations(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("<", 200), new KeyValuePair<string, int>("<=", 201) }));
+            // Segments that skip the first entry of their arrays.
+            Parser.AddKeywords(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("while", 99), new KeyValuePair<string, int>("if", 100), new KeyValuePair<string, int>("else", 101) }, 1, 2));
+            Parser.AddCombinations(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("!", 199), new KeyValuePair<string, int>("<=", 201), new KeyValuePair<string, int>("<", 200) }, 1, 2));
             Parser.SetState(CBaseParser.ESTATE.ReturnEolToken, true);
             List<long> Sizes = new List<long>();
             List<string> Tokens = new List<string>();
@@ -37,7 +38,78 @@ namespace Tests
                 "Ident 0 b", "Combination 200 <", "Number 9 7", "Symbol 0 $", "EOL 7 ", "Keyword 101 else", "EOF 8 " }, Tokens);
             // The open event gives the size in bytes; each step the estimate before a line, two
             // characters a line break.
-            Assert.Equal(new long[] { 27, 0, 13, 24, 30 }, Sizes);
+            Assert.Equal(new long[] { 29, 0, 2, 15, 17, 28, 34 }, Sizes);
+        }
+
+        /// <summary>
+        /// A parser with "/*" to "*/" comments, which leaves the read position on the last
+        /// character of the end marker, as the base parser expects.
+        /// </summary>
+        private class CBlockCommentParser : CFileParser
+        {
+            public CBlockCommentParser(string sFile) : base(sFile)
+            {
+            }
+
+            protected override bool IsCommentStartFound(bool bMoveReadPosition)
+            {
+                bool bFound = IsCombination("/*");
+                if (bFound && bMoveReadPosition)
+                {
+                    m_nReadPos += 2;
+                }
+                return bFound;
+            }
+
+            protected override bool IsCommentEndFound(bool bMoveReadPosition)
+            {
+                bool bFound = IsCombination("*/");
+                if (bFound && bMoveReadPosition)
+                {
+                    m_nReadPos++;
+                }
+                return bFound;
+            }
+        }
+
+        [Fact]
+        public void DerivedParserReadsCommentsAcrossLinesAndCombinationsWithNumbersPriority()
+        {
+            string sFile = Path.GetTempFileName();
+            File.WriteAllText(sFile, "a /**/ <= 1\n/* one\ntwo */ b\n/* x\n*/ c\n");
+            CBlockCommentParser Parser = new CBlockCommentParser(sFile);
+            Parser.AddCombinations(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("<=", 201), new KeyValuePair<string, int>("<", 200) }));
+            Parser.SetState(CBaseParser.ESTATE.NumbersPriority, true);
+            List<string> Tokens = new List<string>();
+
+            Parser.Open();
+            CToken Token = new CToken();
+            while (Parser.GetNextToken(ref Token))
+            {
+                Tokens.Add(Token.TokenClass + " " + Token.TokenType + " " + Token.Value);
+            }
+            File.Delete(sFile);
+
+            Assert.Equal(new[] { "Ident 0 a", "Comment 0 ", "Combination 201 <", "Number 9 1", "Comment 0  one\ntwo ",
+                "Ident 0 b", "Comment 0  x\n", "Ident 0 c" }, Tokens);
+        }
+
+        [Fact]
+        public void GetNextCharPassesOverEmptyLines()
+        {
+            string sFile = Path.GetTempFileName();
+            File.WriteAllText(sFile, "ab\n\nc\n");
+            CFileParser Parser = new CFileParser(sFile);
+            Parser.Open();
+            bool bCharNotEscaped;
+            string sRead = "";
+            for (char ch = Parser.GetNextChar(out bCharNotEscaped); ch != CBaseParser.NULL_CHAR; ch = Parser.GetNextChar(out bCharNotEscaped))
+            {
+                sRead += ch;
+            }
+            File.Delete(sFile);
+
+            Assert.Equal("abc", sRead);
         }
 
         [Fact]

@@ -32,9 +32,7 @@ namespace ExpressionsParser
                 bIsOk = true;
             }
 
-            // This always returns true, even when the name was already present and nothing was
-            // added.
-            return bIsOk=true;
+            return bIsOk;
         }
 
         public bool IsVariablePresent(string sName)

@@ -73,8 +73,8 @@ namespace ExpressionsParser
                     dResult = dLeftResult >= dRightResult ? 1 : 0;
                     break;
                 case EOPERATION .IsEqual:
-                    // Equality uses a tolerance of 1e-7, so 0.1+0.2==0.3 gives 1. IsNotEqual on
-                    // the next cases compares exactly, so both can report 1 for the same pair.
+                    // Equality uses a tolerance of 1e-7, so 0.1+0.2==0.3 gives 1. IsNotEqual uses
+                    // the same tolerance, so it is always the opposite.
                     dResult = Math.Abs(dLeftResult -dRightResult)<0.0000001 ? 1 : 0;
                     break;
                 case EOPERATION .IsLess:
@@ -84,7 +84,7 @@ namespace ExpressionsParser
                     dResult = dLeftResult <= dRightResult ? 1 : 0;
                     break;
                 case EOPERATION .IsNotEqual:
-                    dResult = dLeftResult != dRightResult ? 1 : 0;
+                    dResult = Math.Abs(dLeftResult -dRightResult)<0.0000001 ? 0 : 1;
                     break;
 
                 case EOPERATION .Minus:

@@ -78,6 +78,10 @@ namespace ExpressionsParser
         // most be sorted so that longer comparisons are before the smaller ones
         private KeyValuePair<string, int>[] COMBINATIONS =
         {
+            new KeyValuePair<string, int>("<=", (int)CSimpexToken.ETokenType.IsLessOrEqualAs),
+            new KeyValuePair<string, int>(">=", (int)CSimpexToken.ETokenType.IsBiggerOrEqualAs),
+            new KeyValuePair<string, int>("==", (int)CSimpexToken.ETokenType.IsEqual),
+            new KeyValuePair<string, int>("!=", (int)CSimpexToken.ETokenType.IsNotEqual),
             new KeyValuePair<string, int>("+",  (int)CSimpexToken.ETokenType.Plus),
             new KeyValuePair<string, int>("-",  (int)CSimpexToken.ETokenType.Minus),
             new KeyValuePair<string, int>("*",  (int)CSimpexToken.ETokenType.Multiplay),
@@ -91,10 +95,6 @@ namespace ExpressionsParser
             new KeyValuePair<string, int>("!",  (int)CSimpexToken.ETokenType.NotOperator),
             new KeyValuePair<string, int>("<",  (int)CSimpexToken.ETokenType.IsLessAs),
             new KeyValuePair<string, int>(">",  (int)CSimpexToken.ETokenType.IsBiggerAs),
-            new KeyValuePair<string, int>("<=", (int)CSimpexToken.ETokenType.IsLessOrEqualAs),
-            new KeyValuePair<string, int>(">=", (int)CSimpexToken.ETokenType.IsBiggerOrEqualAs),
-            new KeyValuePair<string, int>("==", (int)CSimpexToken.ETokenType.IsEqual),
-            new KeyValuePair<string, int>("!=", (int)CSimpexToken.ETokenType.IsNotEqual),
         };
 
         // used to take input for parsing and as output

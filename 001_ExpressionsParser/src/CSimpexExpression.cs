@@ -74,8 +74,9 @@ namespace ExpressionsParser
                     Op = new COperationNode(COperationNode.EOPERATION.IsLessOrEqual);
                     Parser.GetNextToken(ref Token);
                     break;
-                // These tokens can legally follow an expression (end of line or input, ')', ',' or
-                // ':'), so the caller deals with them and nothing is consumed here.
+                // These tokens can legally follow an expression (end of line or input, ')', ',',
+                // ':' or the '?' of a conditional), so nothing is consumed here.
+                case (int)CSimpexToken.ETokenType.QuestionMark:
                 case (int)CSimpexToken.ETokenType.EndOfLine:
                 case (int)CSimpexToken.ETokenType.EndOfFile:
                 case (int)CSimpexToken.ETokenType.CloseBracket:
@@ -95,8 +96,6 @@ namespace ExpressionsParser
                     }
                     else
                     {
-                        // '?' is listed, but a '?' straight after the left side also reaches this
-                        // branch, so only a '?' after a full comparison starts a conditional.
                         Parser.ErrorAndSkipLine("Expected ==, <, >, <=, >=, !=, ?");
                     }
                     Parser.GetNextToken(ref Token);

@@ -57,6 +57,11 @@ namespace ExpressionsParser
                             Parser.GetNextToken(ref Token);
                         }
                     }
+                    else
+                    {
+                        Parser.Error("Expected - '('");
+                        Parser.GetNextToken(ref Token);
+                    }
                 }
                 else if (nParamsCount < 0)
                 {

@@ -8,7 +8,7 @@ namespace ExpressionsParser
     public partial class MainForm : Form
     {
         /// <summary>
-        /// The path of the last opened file. Empty means Save falls back to Save As.
+        /// The path of the last opened or saved file. Empty means Save falls back to Save As.
         /// </summary>
         private string m_sFileName = "";
 
@@ -49,7 +49,7 @@ namespace ExpressionsParser
 
         private void saveasToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Proposes the opened file's name; this is empty if nothing was opened.
+            // Proposes the opened or saved file's name; this is empty if neither was done yet.
             m_SaveFileDialog.FileName = m_sFileName;
             Stream SaveStream;
             if (m_SaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -59,6 +59,7 @@ namespace ExpressionsParser
                     StreamWriter sw = new StreamWriter(SaveStream);
                     sw.Write(m_Expressions.Text);
                     sw.Close();
+                    m_sFileName = m_SaveFileDialog.FileName;
                 }
             }
         }
@@ -70,7 +71,7 @@ namespace ExpressionsParser
                 saveasToolStripMenuItem_Click(sender, e);
                 return;
             }
-            // Overwrites the opened file without asking.
+            // Overwrites the opened or saved file without asking.
             StreamWriter sw = new StreamWriter(m_sFileName);
             sw.Write(m_Expressions.Text);
             sw.Close();

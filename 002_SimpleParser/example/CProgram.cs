@@ -25,9 +25,9 @@ namespace SimpleParserExample {
 		};
 
 		private static KeyValuePair<string, int>[]	COMBINATIONS = {
-				new KeyValuePair<string, int>("=", TYPE_ASSIGN)
+				new KeyValuePair<string, int>("<=", TYPE_LESS_EQUAL)
+			,	new KeyValuePair<string, int>("=", TYPE_ASSIGN)
 			,	new KeyValuePair<string, int>("<", TYPE_LESS)
-			,	new KeyValuePair<string, int>("<=", TYPE_LESS_EQUAL)
 		};
 		#endregion Constants
 

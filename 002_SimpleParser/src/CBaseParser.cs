@@ -40,8 +40,8 @@ namespace SimpleParser {
 		/// </summary>
 		private Dictionary<string, int>						m_Keywords = new Dictionary<string, int>();			// Token defined keywords
 		/// <summary>
-		/// Multi-character operators are matched in dictionary enumeration order. Every entry is
-		/// tested, so when several entries match, the read position is advanced for each of them.
+		/// Multi-character operators are matched in dictionary enumeration order, and the first
+		/// entry that matches is taken, so a longer operator must be added before its prefix.
 		/// </summary>
 		private Dictionary<string, int>						m_Combinations = new Dictionary<string, int>();		// Token defined combination symbols
 
@@ -81,7 +81,7 @@ namespace SimpleParser {
 			// Empty keys are skipped. A duplicate key throws and stops the loop part way, leaving
 			// the earlier entries added.
 			for (int nKeyword = 0; nKeyword < Keywords.Count; nKeyword++ ) {
-				KeyValuePair<string, int>				Kp = Keywords.Array[nKeyword];
+				KeyValuePair<string, int>				Kp = Keywords.Array[Keywords.Offset + nKeyword];
 				if (Kp.Key.Length > 0) {
 					m_Keywords.Add(Kp.Key, Kp.Value);
 				}
@@ -94,7 +94,7 @@ namespace SimpleParser {
 		public void AddCombinations(ArraySegment<KeyValuePair<string, int>> Combinations) {
 			// Same rules as AddKeywords: empty keys are skipped, and a duplicate key throws.
 			for (int nKeyword = 0; nKeyword < Combinations.Count; nKeyword++ ) {
-				KeyValuePair<string, int>				Kp = Combinations.Array[nKeyword];
+				KeyValuePair<string, int>				Kp = Combinations.Array[Combinations.Offset + nKeyword];
 				if (Kp.Key.Length > 0) {
 					m_Combinations.Add(Kp.Key, Kp.Value);
 				}
@@ -175,14 +175,15 @@ namespace SimpleParser {
 		protected virtual void OnSymbolFound(ref CToken Token, char ch) {
 			// Check combinations
 			foreach (KeyValuePair<string, int> entry in m_Combinations) {
-				// Matching starts at the current read position. The caller decides whether that
-				// position is the symbol itself or the character after it.
+				// Matching starts at the current read position, which the caller leaves on the
+				// symbol itself.
 				if (IsCombination(entry.Key)) {
 					Token.TokenClass = CToken.ETokenClass.Combination;
 					Token.TokenType = entry.Value;
 					// The caller moves one character past the symbol itself, so only the remaining
 					// length is added here. For "<=" this adds 1.
 					m_nReadPos += entry.Key.Length - 1;
+					break;
 				}
 			}
 		}
@@ -233,12 +234,15 @@ namespace SimpleParser {
 				m_nReadPos++;
 			}
 			else {
-				// At the end of the current line, reading continues on the next line. Line breaks
-				// are never returned as characters. NULL_CHAR is returned only when no further
-				// line can be read.
-				if (ReadNextLine()) {
-					ch = m_sCurrLine[m_nReadPos];
-					m_nReadPos++;
+				// At the end of the current line, reading continues on the next line that is not
+				// empty. Line breaks are never returned as characters. NULL_CHAR is returned only
+				// when no further line can be read.
+				while (ReadNextLine()) {
+					if (m_nReadPos < m_sCurrLine.Length) {
+						ch = m_sCurrLine[m_nReadPos];
+						m_nReadPos++;
+						break;
+					}
 				}
 			}
 
@@ -304,11 +308,14 @@ namespace SimpleParser {
 
 			// Copy string if there exists whitespace
 			if (l != m_nReadPos) {
-				// Appends nothing. The text before the comment end replaces Ident, so any earlier
-				// lines collected by the caller are overwritten.
-				Ident = Copy((int)l, (int)m_nReadPos);
-				// Called with true, so that a derived parser can step past the comment-end marker.
+				// The text before the comment end is appended to the lines collected by the caller.
+				Ident += Copy((int)l, (int)m_nReadPos);
+			}
+			if (bEndOfLineReaded) {
+				// Called with true, so that a derived parser can step onto the last character of
+				// the comment-end marker, which is then passed as in GetComment.
 				IsCommentEndFound(true);
+				m_nReadPos++;
 			}
 			return bEndOfLineReaded;
 		}
@@ -527,10 +534,14 @@ namespace SimpleParser {
 		protected virtual bool GetComment(ref string Ident) {
 			bool													bReadSuccessfull = false;
 			bool													bEndOfLineReaded = false;
+			bool													bStartMarkerRead = false;
 			int														l;
 
 			l = m_nReadPos;		// Save the read position
 			if (IsCommentStartFound(true)) {
+				// A start marker that was read makes even an empty comment a comment. The base
+				// class reads none, so there an empty comment is no comment.
+				bStartMarkerRead = (l != m_nReadPos);
 				// Saved again after the start marker, so the returned text does not include the
 				// marker.
 				l = m_nReadPos;		// Save the read position
@@ -560,8 +571,8 @@ namespace SimpleParser {
 			}
 
 			if (!bEndOfLineReaded) {
-				// Copy string if there exists whitespace
-				if (l != m_nReadPos) {
+				// Copy string if there exists whitespace or a start marker was read
+				if ((l != m_nReadPos) || bStartMarkerRead) {
 					Ident = Copy((int)l, (int)m_nReadPos);
 					bReadSuccessfull = IsCommentEndFound(true);
 					// Moves past the last character of the comment-end marker. Derived parsers are
@@ -662,7 +673,8 @@ namespace SimpleParser {
 			// Test if eol was found
 			if (IsEndOfCurrentLine()) {
 				// Skips lines that are empty or contain only delimiters. When EOL tokens are
-				// enabled, the loop stops after the first new line that is read.
+				// enabled, the loop stops at the first new line that has more to read.
+				bool												bLineReadBefore = (m_nLineNumber > 0);
 				while (bReadSuccessfull && IsEndOfCurrentLine()) {
 					// Read new line
 					bReadSuccessfull = ReadNextLine();
@@ -672,7 +684,7 @@ namespace SimpleParser {
 						// Skip delimiters
 						RemoveBeginDelimiter();
 						// First line is a new line => don't send new line token
-						if (m_nLineNumber > 1 && IsState(ESTATE.ReturnEolToken)) {
+						if (bLineReadBefore && IsState(ESTATE.ReturnEolToken) && !IsEndOfCurrentLine()) {
 							// The rest of the new line stays unread. The next call starts there,
 							// after the leading delimiters have been removed.
 							Token.SetTokenClass(CToken.ETokenClass.EOL);
@@ -716,16 +728,15 @@ namespace SimpleParser {
 					else if (!IsEndOfCurrentLine() && (m_sCurrLine != null) && (m_sCurrLine.Length >= 1)) {					
 						// Read a character from the stream
 						ch = m_sCurrLine[m_nReadPos];
-						// In this branch the read position moves past the symbol before
-						// OnSymbolFound is called, so combinations are matched from the next
-						// character.
+						// As in the branch below, OnSymbolFound runs before the read position
+						// moves, so combinations are matched from the symbol itself.
 						Token.TokenClass = CToken.ETokenClass.Symbol;
 						Ident = ch.ToString();
-						// Read a character from the stream
-						++m_nReadPos;
 						Token.Value = Ident;
 						
 						OnSymbolFound(ref Token, ch);
+						// Read a character from the stream
+						++m_nReadPos;
 					}
 				}
 				// No priority
