@@ -8,6 +8,24 @@ namespace Tests
 {
     public class SimpleParserTests
     {
+        /// <summary>
+        /// Opens the parser and reads every token up to and including EOF as "class type value".
+        /// </summary>
+        private static List<string> ReadTokens(CFileParser Parser)
+        {
+            List<string> Tokens = new List<string>();
+            CToken Token = new CToken();
+            bool bMore;
+            Parser.Open();
+            do
+            {
+                bMore = Parser.GetNextToken(ref Token);
+                Tokens.Add(Token.TokenClass + " " + Token.TokenType + " " + Token.Value);
+            }
+            while (bMore);
+            return Tokens;
+        }
+
         [Fact]
         public void FileParserTokenizesFileAndRaisesEvents()
         {
@@ -19,19 +37,10 @@ namespace Tests
             Parser.AddCombinations(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("!", 199), new KeyValuePair<string, int>("<=", 201), new KeyValuePair<string, int>("<", 200) }, 1, 2));
             Parser.SetState(CBaseParser.ESTATE.ReturnEolToken, true);
             List<long> Sizes = new List<long>();
-            List<string> Tokens = new List<string>();
             Parser.m_EventOnParsingOpen += delegate(long SummarySize) { Sizes.Add(SummarySize); };
             Parser.m_EventOnParsingStep += delegate(long CurrentSize) { Sizes.Add(CurrentSize); };
 
-            Parser.Open();
-            CToken Token = new CToken();
-            bool bMore;
-            do
-            {
-                bMore = Parser.GetNextToken(ref Token);
-                Tokens.Add(Token.TokenClass + " " + Token.TokenType + " " + Token.Value);
-            }
-            while (bMore);
+            List<string> Tokens = ReadTokens(Parser);
             File.Delete(sFile);
 
             Assert.Equal(new[] { "Keyword 100 if", "Ident 0 a1", "Combination 201 <", "Number 9 42", "EOL 7 ",
@@ -80,18 +89,12 @@ namespace Tests
             CBlockCommentParser Parser = new CBlockCommentParser(sFile);
             Parser.AddCombinations(new ArraySegment<KeyValuePair<string, int>>(new[] { new KeyValuePair<string, int>("<=", 201), new KeyValuePair<string, int>("<", 200) }));
             Parser.SetState(CBaseParser.ESTATE.NumbersPriority, true);
-            List<string> Tokens = new List<string>();
 
-            Parser.Open();
-            CToken Token = new CToken();
-            while (Parser.GetNextToken(ref Token))
-            {
-                Tokens.Add(Token.TokenClass + " " + Token.TokenType + " " + Token.Value);
-            }
+            List<string> Tokens = ReadTokens(Parser);
             File.Delete(sFile);
 
             Assert.Equal(new[] { "Ident 0 a", "Comment 0 ", "Combination 201 <", "Number 9 1", "Comment 0  one\ntwo ",
-                "Ident 0 b", "Comment 0  x\n", "Ident 0 c" }, Tokens);
+                "Ident 0 b", "Comment 0  x\n", "Ident 0 c", "EOF 8 " }, Tokens);
         }
 
         [Fact]
