@@ -269,7 +269,7 @@ namespace SimpleParser {
 		public void RemoveBeginDelimiter() {
 			if ((m_sCurrLine == null) || !(m_sCurrLine.Length > 0)) return;
 			// NULL_CHAR counts as a delimiter here as well, so it is skipped like whitespace.
-			while (!IsEndOfCurrentLine() && IsDelimiter((char)m_sCurrLine[(int)m_nReadPos])) {
+			while (!IsEndOfCurrentLine() && IsDelimiter(m_sCurrLine[m_nReadPos])) {
 				m_nReadPos++;
 			}
 		}
@@ -309,7 +309,7 @@ namespace SimpleParser {
 			// Copy string if there exists whitespace
 			if (l != m_nReadPos) {
 				// The text before the comment end is appended to the lines collected by the caller.
-				Ident += Copy((int)l, (int)m_nReadPos);
+				Ident += Copy(l, m_nReadPos);
 			}
 			if (bEndOfLineReaded) {
 				// Called with true, so that a derived parser can step onto the last character of
@@ -504,9 +504,9 @@ namespace SimpleParser {
 			l = m_nReadPos;		// Save the read position
 			// Indexes m_nReadPos directly, so the caller must make sure the line is not used up.
 			// GetNextToken does this by reading a new line first.
-			if ((m_sCurrLine != null) && IsIdentStart((char)m_sCurrLine[(int)m_nReadPos])) {
+			if ((m_sCurrLine != null) && IsIdentStart(m_sCurrLine[m_nReadPos])) {
 				m_nReadPos++;
-				while (!IsEndOfCurrentLine() && IsIdentNext((char)m_sCurrLine[(int)m_nReadPos])) {
+				while (!IsEndOfCurrentLine() && IsIdentNext(m_sCurrLine[m_nReadPos])) {
 					m_nReadPos++;
 				}
 			}
@@ -517,7 +517,7 @@ namespace SimpleParser {
 			// Ident is left unchanged when nothing was read.
 			if (l != m_nReadPos) {
 				// Copy ident
-				Ident = Copy((int)l, (int)m_nReadPos);
+				Ident = Copy(l, m_nReadPos);
 			}
 			return bReadSuccessfull;
 		}
@@ -552,7 +552,7 @@ namespace SimpleParser {
 				bEndOfLineReaded = IsEndOfCurrentLine() && !IsCommentEndFound(false);
 				if (bEndOfLineReaded) {
 					// Copy string if there exists whitespace
-					Ident = Copy((int)l, (int)m_nReadPos);
+					Ident = Copy(l, m_nReadPos);
 					// The line break is kept in the comment text. Each further line read adds
 					// another '\n'.
 					Ident += '\n';
@@ -573,7 +573,7 @@ namespace SimpleParser {
 			if (!bEndOfLineReaded) {
 				// Copy string if there exists whitespace or a start marker was read
 				if ((l != m_nReadPos) || bStartMarkerRead) {
-					Ident = Copy((int)l, (int)m_nReadPos);
+					Ident = Copy(l, m_nReadPos);
 					bReadSuccessfull = IsCommentEndFound(true);
 					// Moves past the last character of the comment-end marker. Derived parsers are
 					// expected to leave the read position on that character.
@@ -597,12 +597,12 @@ namespace SimpleParser {
 			l = m_nReadPos;		// Save the read position
 			// Indexes the line directly, so a line that is used up throws here. GetNextToken
 			// guarantees that a character is present.
-			if (IsNumberStart((char)m_sCurrLine[(int)m_nReadPos])) {
+			if (IsNumberStart(m_sCurrLine[m_nReadPos])) {
 				// DOUBLE not (!) admitted
 				m_nReadPos++;
 				// Only digits are read, so "1.5" becomes the number "1", the symbol '.' and the
 				// number "5".
-				while (!IsEndOfCurrentLine() && IsNumberNext((char)m_sCurrLine[(int)m_nReadPos])) {
+				while (!IsEndOfCurrentLine() && IsNumberNext(m_sCurrLine[m_nReadPos])) {
 					m_nReadPos++;
 				}
 			}
@@ -612,7 +612,7 @@ namespace SimpleParser {
 
 			if (l != m_nReadPos) {
 				// Copy ident
-				Ident = Copy((int)l, (int)m_nReadPos);
+				Ident = Copy(l, m_nReadPos);
 			}
 			return bReadSuccessfull;
 		}
@@ -765,7 +765,7 @@ namespace SimpleParser {
 						// combinations are matched from the symbol itself.
 						if (!IsEndOfCurrentLine() && (m_sCurrLine.Length >= 1)) {
 							// Read a character from the stream
-							ch = (char)m_sCurrLine[m_nReadPos];
+							ch = m_sCurrLine[m_nReadPos];
 							Token.TokenClass = CToken.ETokenClass.Symbol;
 							Ident = ch.ToString();
 							Token.Value = Ident;

@@ -72,12 +72,12 @@ namespace SimpleParser {
 
 				// TYPE RESERVATIONS
 				,	StartOfTokeTypeValue	= (int)ETokenClass.EndOfTokenClassValues
-				,	IntegerValue			= (int)StartOfTokeTypeValue
-				,	FloatValue				= (int)IntegerValue + 1
-				,	ttKeyword				= (int)FloatValue + 1
+				,	IntegerValue			= StartOfTokeTypeValue
+				,	FloatValue				= IntegerValue + 1
+				,	ttKeyword				= FloatValue + 1
 
 				// IMPORTANT !!! LAST VALUE.
-				,	EndOfTokenTypeValue	= (int)ttKeyword + 1
+				,	EndOfTokenTypeValue	= ttKeyword + 1
 			}
 		#endregion Enums
 
