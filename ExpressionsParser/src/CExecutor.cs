@@ -16,10 +16,8 @@ namespace ExpressionsParser
         /// </summary>
         public string GetTempExpressionName()
         {
-            string sName = "";
             m_InternalExpressionId++;
-            sName = INTERNAL_EXRESSION_INDICATION + m_InternalExpressionId.ToString();
-            return sName;
+            return INTERNAL_EXRESSION_INDICATION + m_InternalExpressionId.ToString();
         }
 
         public bool AddVariable(CSimpexVariable  Variable)
@@ -37,11 +35,8 @@ namespace ExpressionsParser
 
         public bool IsVariablePresent(string sName)
         {
-            bool bHasVariable = false;
             //проверяем наличие переменной в разрешенных
-            bHasVariable=m_Variables.ContainsKey(sName); 
-    
-            return bHasVariable;
+            return m_Variables.ContainsKey(sName);
         }    
         public CSimpexVariable GetVariable( string sName )
         {
@@ -97,11 +92,7 @@ namespace ExpressionsParser
         }
         public bool IsExpressionPresent(string sName)
         {
-            bool bIsPresent = false;
-            bIsPresent = m_Expession.ContainsKey(sName);
-                        
-
-            return bIsPresent;
+            return m_Expession.ContainsKey(sName);
         }
 
         public CExpressionContainer GetExpression(string sName)

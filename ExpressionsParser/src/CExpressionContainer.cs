@@ -42,11 +42,9 @@ namespace ExpressionsParser
         //Добавление новой операции в начало
         public CExpressionNode AddOperation( COperationNode.EOPERATION eOperation)
         {
-            CExpressionNode Old = m_Root;
-
             CExpressionNode New = new COperationNode(eOperation);
 
-            New.AddLeft(Old);
+            New.AddLeft(m_Root);
             m_Root = New;
 
             //Возвращает вершину стека.

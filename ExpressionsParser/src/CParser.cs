@@ -116,20 +116,18 @@ namespace ExpressionsParser
             m_Output = Output;
 
             // Add keywords to be processed during parsing.
-            ArraySegment<KeyValuePair<string,int>> Keywords = CFunctionNode.Functions;
             // Function names come from CFunctionNode.Functions, so keyword token types are
             // whatever that table assigns.
-            AddKeywords(Keywords);
+            AddKeywords(CFunctionNode.Functions);
 
             // Add different symbol sequences that makes up expressions that do not 
             // fall into the group of keywords or identifiers/terminals
             // must be sorted so that statatments with same start and different end
             // e.g. the two '+' and '++' are in a way that the longest comparison is
             // done first
-            ArraySegment<KeyValuePair<string, int>> Combinations = new ArraySegment<KeyValuePair<string, int>>(COMBINATIONS);
             // The table is passed as a whole segment over the COMBINATIONS field, which is built
             // once for each parser instance.
-            AddCombinations(Combinations);
+            AddCombinations(new ArraySegment<KeyValuePair<string, int>>(COMBINATIONS));
 
             SetState(ESTATE.ReturnEolToken, true);
         }

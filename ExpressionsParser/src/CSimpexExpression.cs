@@ -107,15 +107,11 @@ namespace ExpressionsParser
 
             if ((Op != null) && (m_eOperation != CSimpexToken.ETokenType.Empty))
             {
-                CExpressionNode SecondHand;
-
                 Op.AddLeft(Left);
                 m_vSimpleExpression2 = new CSimpleExpression();
                 m_vSimpleExpression2.Parse(Executor, Parser, ref Token);
 
-                SecondHand = m_vSimpleExpression2.GetNode;
-
-                Op.AddRight(SecondHand);
+                Op.AddRight(m_vSimpleExpression2.GetNode);
                 m_ExpressionNode = Op;
             }
             else

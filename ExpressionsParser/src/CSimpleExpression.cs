@@ -68,9 +68,8 @@ namespace ExpressionsParser
                 {
                     CSimpexTerm ValTerm = new CSimpexTerm();
                     ValTerm.Parse(Executor, Parser, ref Token);
-                    CExpressionNode Node = ValTerm.Node;
                     ValueNode.AddLeft(m_ValueNode);
-                    ValueNode.AddRight(Node);
+                    ValueNode.AddRight(ValTerm.Node);
                     m_ValueNode = ValueNode;
                 }
             }
