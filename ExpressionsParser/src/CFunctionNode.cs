@@ -53,13 +53,11 @@ namespace ExpressionsParser
             double dParameter;
             switch (m_nFunctionId)
             {
-                // These case numbers have to match the integer values of the ETokenType function
-                // members passed as Id; if one disagrees, the switch falls through and the result
-                // is 0.
-                case 29: //PI
+                // An Id of no function falls through the switch, and the result is 0.
+                case (int)CSimpexToken.ETokenType.FunctionPi: //PI
                     dResult=Math.PI;
                     break;
-                case 30://sqrt(NUMBER)
+                case (int)CSimpexToken.ETokenType.FunctionSqrt://sqrt(NUMBER)
                     Node = Left;
                     if (null != Node)
                     {
@@ -77,7 +75,7 @@ namespace ExpressionsParser
                         }
                     }
                     break;
-                case 31: //Pow(X,Y)
+                case (int)CSimpexToken.ETokenType.FunctionPow: //Pow(X,Y)
                     CExpressionNode NextNode;
                     double dParameter2;
 

@@ -23,19 +23,19 @@ namespace ExpressionsParser
             /// <summary>
             /// FloatValue
             /// </summary>
-            FloatValue = 10,
+            FloatValue = (int)CToken.ETokenType.FloatValue,
             /// <summary>
             /// EndOfFile
             /// </summary>
-            EndOfFile = 8,
+            EndOfFile = (int)CToken.ETokenType.EndOfFile,
             /// <summary>
             /// EndOfLine
             /// </summary>
-            EndOfLine = 7,
+            EndOfLine = (int)CToken.ETokenType.EndOfLine,
             /// <summary>
             /// All token types below this index are binary operator tokens
             /// </summary>
-            StartOfTokeTypeValue = 12,
+            StartOfTokeTypeValue = (int)CToken.ETokenType.EndOfTokenTypeValue,
             /// <summary>
             /// Symbol tokens are numbered in sequence from here. COMBINATIONS and the switches
             /// compare against these values, so inserting a member shifts every later value.
@@ -250,7 +250,7 @@ namespace ExpressionsParser
             System.Text.StringBuilder sReadLine = new System.Text.StringBuilder(CurrentLine);
 
             // if there is a '\0' i.e. end of string character remove it
-            int i = CurrentLine.IndexOf('\0');
+            int i = CurrentLine.IndexOf(NULL_CHAR);
             if (i >= 0)
             {
                 sCurrentLine.Remove(i, sCurrentLine.Length - i);
