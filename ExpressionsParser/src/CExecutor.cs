@@ -121,12 +121,12 @@ namespace ExpressionsParser
             foreach (string sName in m_Sequence)
             {
                 string sVarName = "" ;
-                CSimpexVariable Simple = GetVariable( sName) ;
+                CSimpexVariable Variable = GetVariable( sName) ;
                 //if variable then
                 CExpressionContainer Expression = GetExpression( sName);
-                if (null != Simple ) 
+                if (null != Variable ) 
                 {
-                    sVarName = Simple.Name + " = ";
+                    sVarName = Variable.Name + " = ";
                 }
                  
                 if (null != Expression)
@@ -139,9 +139,9 @@ namespace ExpressionsParser
                     string sExpression= Expression.ToString( this );
                     WriteText( "//"+sVarName+sExpression);
                     double dCalculation=  Expression.Calculate(this);
-                    if (null != Simple)
+                    if (null != Variable)
                     {
-                        Simple.Value = dCalculation;
+                        Variable.Value = dCalculation;
                     }
                     sVarName += dCalculation.ToString();
                 }

@@ -93,8 +93,8 @@ namespace SimpleParser {
 		/// </summary>
 		public void AddCombinations(ArraySegment<KeyValuePair<string, int>> Combinations) {
 			// Same rules as AddKeywords: empty keys are skipped, and a duplicate key throws.
-			for (int nKeyword = 0; nKeyword < Combinations.Count; nKeyword++ ) {
-				KeyValuePair<string, int>				Kp = Combinations.Array[Combinations.Offset + nKeyword];
+			for (int nCombination = 0; nCombination < Combinations.Count; nCombination++ ) {
+				KeyValuePair<string, int>				Kp = Combinations.Array[Combinations.Offset + nCombination];
 				if (Kp.Key.Length > 0) {
 					m_Combinations.Add(Kp.Key, Kp.Value);
 				}
