@@ -90,8 +90,7 @@ namespace ExpressionsParser
                     // 0x23.
                     if ((Token.TokenClass == CToken.ETokenClass.Symbol) && (Token.TokenType == (int)CSimpexToken.ETokenType.Empty))
                     {
-                        char c = Token.Value[0];
-                        int i = c;
+                        int i = Token.Value[0];
                         Parser.ErrorAndSkipLine("Unknown symbol found " + Token.Value + " - 0x" + i.ToString("X"));
                     }
                     else
