@@ -29,6 +29,8 @@ namespace ExpressionsParser
 
         }
         private EOPERATION m_Operation= EOPERATION .None;
+        // IsEqual and IsNotEqual share this tolerance, so they always give opposite results.
+        private const double EQUALITY_TOLERANCE = 0.0000001;
         /// <summary>
         /// None has no case in either switch, so such a node evaluates to 0 and prints as "".
         /// </summary>
@@ -73,9 +75,8 @@ namespace ExpressionsParser
                     dResult = dLeftResult >= dRightResult ? 1 : 0;
                     break;
                 case EOPERATION .IsEqual:
-                    // Equality uses a tolerance of 1e-7, so 0.1+0.2==0.3 gives 1. IsNotEqual uses
-                    // the same tolerance, so it is always the opposite.
-                    dResult = Math.Abs(dLeftResult -dRightResult)<0.0000001 ? 1 : 0;
+                    // Equality uses a tolerance of 1e-7, so 0.1+0.2==0.3 gives 1.
+                    dResult = Math.Abs(dLeftResult -dRightResult)<EQUALITY_TOLERANCE ? 1 : 0;
                     break;
                 case EOPERATION .IsLess:
                     dResult = dLeftResult < dRightResult ? 1 : 0;
@@ -84,7 +85,7 @@ namespace ExpressionsParser
                     dResult = dLeftResult <= dRightResult ? 1 : 0;
                     break;
                 case EOPERATION .IsNotEqual:
-                    dResult = Math.Abs(dLeftResult -dRightResult)<0.0000001 ? 0 : 1;
+                    dResult = Math.Abs(dLeftResult -dRightResult)<EQUALITY_TOLERANCE ? 0 : 1;
                     break;
 
                 case EOPERATION .Minus:
